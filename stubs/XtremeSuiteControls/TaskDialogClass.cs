@@ -7,9 +7,13 @@ namespace XtremeSuiteControls
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Drawing;
+    using System.Globalization;
+    using System.Linq;
     using System.Reflection;
     using System.Runtime.InteropServices;
+    using System.Text.RegularExpressions;
     using System.Windows.Forms;
+    using System.Xml;
 
     [Guid("6beeb937-e5e4-4379-90a3-500e0636442f")]
     public class TaskDialogClass : _DTaskDialog
@@ -31,11 +35,16 @@ namespace XtremeSuiteControls
         private HashSet<int> disabledButtons = new HashSet<int>();
         private HashSet<int> disabledRadioButtons = new HashSet<int>();
         private bool inputBox;
+        private int progressBarPos;
+        private int progressBarMin;
+        private int progressBarMax;
+        private int marqueeSpeed;
 
         // While the dialog is shown.
         private Form form;
         private Dictionary<int, Button> buttonControls = new Dictionary<int, Button>();
         private Dictionary<int, RadioButton> radioButtonControls = new Dictionary<int, RadioButton>();
+        private ProgressBar progressBar;
         private int result;
 
         public TaskDialogClass()
@@ -71,7 +80,20 @@ namespace XtremeSuiteControls
         public int MainIconHandle { get; set; }
         public TaskDialogIcon FooterIcon { get; set; }
         public int FooterIconHandle { get; set; }
-        public int ProgressBarPos { get; set; }
+
+        public int ProgressBarPos
+        {
+            get
+            {
+                return progressBar != null ? progressBar.Value : progressBarPos;
+            }
+            set
+            {
+                progressBarPos = value;
+                UpdateProgressBar();
+            }
+        }
+
         public bool ShowCommandLinkIcons { get; set; }
         public TaskDialogProgressBarStyle ProgressBarStyle { get; set; }
         public string InputBoxText { get; set; }
@@ -110,8 +132,61 @@ namespace XtremeSuiteControls
                     panel.MinimumSize = panel.MaximumSize = new Size(width, 0);
                     form.Controls.Add(panel);
 
-                    AddLabel(panel, MainInstructionText).Font = new Font(form.Font.FontFamily, 11, FontStyle.Bold);
-                    AddLabel(panel, ContentText);
+                    AddLabel(panel, new Label(), MainInstructionText).Font = new Font(form.Font.FontFamily, 11, FontStyle.Bold);
+
+                    // Each <A HREF="target">text</A> of the content shows as the link text, and its click raises HyperlinkClicked(target).
+                    Regex hyperlink = new Regex("<A\\s+HREF=\"([^\"]*)\"\\s*>(.*?)</A>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    LinkLabel content = AddLabel(panel, new LinkLabel(), EnableHyperlinks ? hyperlink.Replace(ContentText, "$2") : ContentText);
+                    content.Links.Clear();
+                    if (EnableHyperlinks)
+                    {
+                        int removed = 0;
+                        foreach (Match link in hyperlink.Matches(ContentText))
+                        {
+                            content.Links.Add(link.Index - removed, link.Groups[2].Length, link.Groups[1].Value);
+                            removed += link.Length - link.Groups[2].Length;
+                        }
+                        content.LinkClicked += (sender, e) =>
+                        {
+                            if (sink != null)
+                            {
+                                sink.HyperlinkClicked((string)e.Link.LinkData);
+                            }
+                        };
+                    }
+
+                    if (ExpandedInformationText != "")
+                    {
+                        Button toggle = new Button();
+                        toggle.AutoSize = true;
+                        panel.Controls.Add(toggle);
+                        Label expandedInformation = AddLabel(panel, new Label(), ExpandedInformationText);
+                        bool expanded = ExpandedByDefault;
+                        Action showExpanded = delegate
+                        {
+                            expandedInformation.Visible = expanded;
+                            toggle.Text = expanded ? (ExpandedControlText != "" ? ExpandedControlText : "Hide details")
+                                : (CollapsedControlText != "" ? CollapsedControlText : "See details");
+                        };
+                        showExpanded();
+                        toggle.Click += delegate
+                        {
+                            expanded = !expanded;
+                            showExpanded();
+                            if (sink != null)
+                            {
+                                sink.ExpandButtonClicked(expanded);
+                            }
+                        };
+                    }
+
+                    if (ProgressBarStyle != TaskDialogProgressBarStyle.xtpTaskProgressBarNone)
+                    {
+                        progressBar = new ProgressBar();
+                        progressBar.Width = width - 30;
+                        panel.Controls.Add(progressBar);
+                        UpdateProgressBar();
+                    }
 
                     foreach (KeyValuePair<string, int> radioButton in radioButtons)
                     {
@@ -195,7 +270,7 @@ namespace XtremeSuiteControls
                         form.AcceptButton = defaultButton;
                     }
 
-                    AddLabel(panel, FooterText);
+                    AddLabel(panel, new Label(), FooterText);
 
                     Stopwatch elapsed = new Stopwatch();
                     timer.Interval = 200;
@@ -227,14 +302,14 @@ namespace XtremeSuiteControls
             {
                 form.Dispose();
                 form = null;
+                progressBar = null;
                 buttonControls.Clear();
                 radioButtonControls.Clear();
             }
         }
 
-        private static Label AddLabel(Control panel, string text)
+        private static T AddLabel<T>(Control panel, T label, string text) where T : Label
         {
-            Label label = new Label();
             label.Text = text;
             label.AutoSize = true;
             label.MaximumSize = new Size(panel.MaximumSize.Width - 30, 0);
@@ -264,6 +339,8 @@ namespace XtremeSuiteControls
             disabledButtons.Clear();
             disabledRadioButtons.Clear();
             inputBox = false;
+            progressBarMin = marqueeSpeed = 0;
+            progressBarMax = 100;
         }
 
         public void EnableRadioButton(int id, bool enable)
@@ -322,12 +399,33 @@ namespace XtremeSuiteControls
 
         public void SetProgressBarRange(int min, int max)
         {
-            throw new NotImplementedException();
+            progressBarMin = min;
+            progressBarMax = max;
+            UpdateProgressBar();
         }
 
         public void StartProgressBarMarquee(bool startMarquee, int milliSeconds)
         {
-            throw new NotImplementedException();
+            ProgressBarStyle = startMarquee ? TaskDialogProgressBarStyle.xtpTaskProgressBarMarquee : TaskDialogProgressBarStyle.xtpTaskProgressBarNormal;
+            marqueeSpeed = milliSeconds;
+            UpdateProgressBar();
+        }
+
+        private void UpdateProgressBar()
+        {
+            if (progressBar == null)
+            {
+                return;
+            }
+            progressBar.Minimum = progressBarMin;
+            progressBar.Maximum = progressBarMax;
+            progressBar.Style = ProgressBarStyle == TaskDialogProgressBarStyle.xtpTaskProgressBarMarquee
+                ? System.Windows.Forms.ProgressBarStyle.Marquee : System.Windows.Forms.ProgressBarStyle.Continuous;
+            if (marqueeSpeed > 0)
+            {
+                progressBar.MarqueeAnimationSpeed = marqueeSpeed;
+            }
+            progressBar.Value = Math.Max(progressBarMin, Math.Min(progressBarMax, progressBarPos));
         }
 
         public void AddInputBox()
@@ -335,14 +433,79 @@ namespace XtremeSuiteControls
             inputBox = true;
         }
 
+        /// <summary>
+        /// Loads the dialog from the element Dialog whose Name is section, anywhere in the XML, for example:
+        /// <![CDATA[
+        /// <Dialogs>
+        ///   <Dialog Name="Save">
+        ///     <WindowTitle>Editor</WindowTitle>
+        ///     <MainInstructionText>Save changes to {0}?</MainInstructionText>
+        ///     <CommonButtons>xtpTaskButtonCancel</CommonButtons>
+        ///     <EnableHyperlinks>true</EnableHyperlinks>
+        ///     <Button Id="100">Save</Button>
+        ///     <RadioButton Id="10">Keep a backup</RadioButton>
+        ///     <InputBox/>
+        ///   </Dialog>
+        /// </Dialogs>
+        /// ]]>
+        /// An element named after a property sets it; {0}, {1}, ... in the texts are filled from parameters, an array of
+        /// values or one value. Returns false, leaving the dialog as it was, when the XML does not parse or has no such section.
+        /// </summary>
         public bool CreateFromXML(string xMLString, string section, [Optional] object parameters)
         {
-            throw new NotImplementedException();
+            object[] values = parameters == null || parameters == Missing.Value ? null : parameters as object[] ?? new[] { parameters };
+            List<Action> load = new List<Action>();
+            try
+            {
+                XmlDocument document = new XmlDocument();
+                document.LoadXml(xMLString);
+                XmlElement dialog = document.GetElementsByTagName("Dialog").Cast<XmlElement>().FirstOrDefault(e => e.GetAttribute("Name") == section);
+                if (dialog == null)
+                {
+                    return false;
+                }
+                foreach (XmlElement element in dialog.ChildNodes.OfType<XmlElement>())
+                {
+                    string text = values == null ? element.InnerText : string.Format(CultureInfo.InvariantCulture, element.InnerText, values);
+                    int id = element.HasAttribute("Id") ? int.Parse(element.GetAttribute("Id"), CultureInfo.InvariantCulture) : 0;
+                    if (element.Name == "Button")
+                    {
+                        load.Add(() => AddButton(text, id));
+                    }
+                    else if (element.Name == "RadioButton")
+                    {
+                        load.Add(() => AddRadioButton(text, id));
+                    }
+                    else if (element.Name == "InputBox")
+                    {
+                        load.Add(AddInputBox);
+                    }
+                    else
+                    {
+                        PropertyInfo property = typeof(_DTaskDialog).GetProperty(element.Name);
+                        if (property == null)
+                        {
+                            throw new FormatException("No such property: " + element.Name);
+                        }
+                        Type type = property.PropertyType;
+                        object value = type == typeof(string) ? text
+                            : type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text.Trim(), type, CultureInfo.InvariantCulture);
+                        load.Add(() => property.SetValue(this, value));
+                    }
+                }
+            }
+            catch (Exception e) when (e is XmlException || e is FormatException || e is ArgumentException || e is OverflowException)
+            {
+                return false;
+            }
+            Reset();
+            load.ForEach(action => action());
+            return true;
         }
 
         public void AboutBox()
         {
-            throw new NotImplementedException();
+            MessageBox.Show("TaskDialog stand-in of the XtremeSuiteControls stubs, version " + GetType().Assembly.GetName().Version, "About TaskDialog");
         }
     }
 }

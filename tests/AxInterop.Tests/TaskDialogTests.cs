@@ -76,5 +76,69 @@ namespace AxInterop.Tests
             Assert.Equal(new[] { 12 }, radioClicked);
             Assert.True(timerMilliseconds >= 150, "Timer came after " + timerMilliseconds + " ms");
         }
+
+        private const string Xml = @"<Dialogs>
+  <Dialog Name=""Other""><WindowTitle>Other</WindowTitle></Dialog>
+  <Dialog Name=""Save"">
+    <WindowTitle>Save {0}</WindowTitle>
+    <DialogWidth>350</DialogWidth>
+    <AllowCancellation>true</AllowCancellation>
+    <CommonButtons>xtpTaskButtonCancel</CommonButtons>
+    <Button Id=""100"">Save</Button>
+    <RadioButton Id=""10"">Keep a backup</RadioButton>
+  </Dialog>
+</Dialogs>";
+
+        [Fact]
+        public void CreateFromXmlResetsAndLoadsTheSection()
+        {
+            AxTaskDialog taskDialog = Attached();
+            taskDialog.FooterText = "Before";
+            Assert.True(taskDialog.CreateFromXML(Xml, "Save"));
+            Assert.Equal("Save {0}", taskDialog.WindowTitle);
+            Assert.Equal("", taskDialog.FooterText);
+            Assert.Equal(350, taskDialog.DialogWidth);
+            Assert.True(taskDialog.AllowCancellation);
+            Assert.Equal(TaskDialogCommonButtons.xtpTaskButtonCancel, taskDialog.CommonButtons);
+
+            int radioClicked = 0;
+            taskDialog.RadioButtonClicked += (s, e) => radioClicked = e.id;
+            taskDialog.Constructed += (s, e) => { taskDialog.ClickRadioButton(10); taskDialog.ClickButton(100); };
+            Assert.Equal(100, taskDialog.ShowDialog());
+            Assert.Equal(10, radioClicked);
+        }
+
+        [Fact]
+        public void CreateFromXmlFillsParametersAndRefusesWhatItCannotLoad()
+        {
+            AxTaskDialog taskDialog = Attached();
+            Assert.True(taskDialog.CreateFromXML(Xml, "Save", new object[] { "notes.txt" }));
+            Assert.Equal("Save notes.txt", taskDialog.WindowTitle);
+
+            Assert.False(taskDialog.CreateFromXML(Xml, "Missing"));
+            Assert.False(taskDialog.CreateFromXML("<Dialogs><Dialog Name=\"Save\">", "Save"));
+            Assert.Equal("Save notes.txt", taskDialog.WindowTitle);
+            Assert.Equal(350, taskDialog.DialogWidth);
+        }
+
+        [Fact]
+        public void ProgressBarRangeAndPositionApplyWhileShown()
+        {
+            AxTaskDialog taskDialog = Attached();
+            taskDialog.ProgressBarStyle = TaskDialogProgressBarStyle.xtpTaskProgressBarNormal;
+            taskDialog.ProgressBarPos = 30;
+            int[] positions = null;
+            taskDialog.Constructed += (s, e) =>
+            {
+                int shown = taskDialog.ProgressBarPos;
+                taskDialog.SetProgressBarRange(50, 80);
+                int raisedToMinimum = taskDialog.ProgressBarPos;
+                taskDialog.ProgressBarPos = 90;
+                positions = new[] { shown, raisedToMinimum, taskDialog.ProgressBarPos };
+                taskDialog.ClickButton(1);
+            };
+            taskDialog.ShowDialog();
+            Assert.Equal(new[] { 30, 50, 80 }, positions);
+        }
     }
 }
