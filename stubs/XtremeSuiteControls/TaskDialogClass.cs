@@ -146,13 +146,7 @@ namespace XtremeSuiteControls
                             content.Links.Add(link.Index - removed, link.Groups[2].Length, link.Groups[1].Value);
                             removed += link.Length - link.Groups[2].Length;
                         }
-                        content.LinkClicked += (sender, e) =>
-                        {
-                            if (sink != null)
-                            {
-                                sink.HyperlinkClicked((string)e.Link.LinkData);
-                            }
-                        };
+                        content.LinkClicked += (sender, e) => sink.HyperlinkClicked((string)e.Link.LinkData);
                     }
 
                     if (ExpandedInformationText != "")
@@ -173,10 +167,7 @@ namespace XtremeSuiteControls
                         {
                             expanded = !expanded;
                             showExpanded();
-                            if (sink != null)
-                            {
-                                sink.ExpandButtonClicked(expanded);
-                            }
+                            sink.ExpandButtonClicked(expanded);
                         };
                     }
 
@@ -198,7 +189,7 @@ namespace XtremeSuiteControls
                         radio.Enabled = !disabledRadioButtons.Contains(id);
                         radio.CheckedChanged += delegate
                         {
-                            if (radio.Checked && sink != null)
+                            if (radio.Checked)
                             {
                                 sink.RadioButtonClicked(id);
                             }
@@ -215,10 +206,7 @@ namespace XtremeSuiteControls
                         input.TextChanged += delegate
                         {
                             InputBoxText = input.Text;
-                            if (sink != null)
-                            {
-                                sink.InputBoxChanged();
-                            }
+                            sink.InputBoxChanged();
                         };
                         panel.Controls.Add(input);
                     }
@@ -232,10 +220,7 @@ namespace XtremeSuiteControls
                         verification.CheckedChanged += delegate
                         {
                             VerifyCheckState = verification.Checked;
-                            if (sink != null)
-                            {
-                                sink.VerificationClicked(verification.Checked);
-                            }
+                            sink.VerificationClicked(verification.Checked);
                         };
                         panel.Controls.Add(verification);
                     }
@@ -286,11 +271,8 @@ namespace XtremeSuiteControls
                     form.Shown += delegate
                     {
                         elapsed.Start();
-                        timer.Enabled = EnableCallbackTimer && sink != null;
-                        if (sink != null)
-                        {
-                            sink.Constructed();
-                        }
+                        timer.Enabled = EnableCallbackTimer;
+                        sink.Constructed();
                     };
 
                     result = 2; // IDCANCEL, when the window is closed with its close box
@@ -377,10 +359,7 @@ namespace XtremeSuiteControls
                 return;
             }
             bool closeDialog = true;
-            if (sink != null)
-            {
-                sink.ButtonClicked(id, ref closeDialog);
-            }
+            sink.ButtonClicked(id, ref closeDialog);
             if (closeDialog)
             {
                 result = id;
