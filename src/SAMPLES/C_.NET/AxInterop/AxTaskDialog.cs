@@ -991,7 +991,7 @@ namespace AxXtremeSuiteControls
         #region Implements Methods
 
         /// <summary>
-        /// Creates and shows the Taskbuttondialog.
+        /// Creates and shows the TaskDialog.
         /// </summary>
         public virtual int ShowDialog()
         {
@@ -1005,7 +1005,7 @@ namespace AxXtremeSuiteControls
         }
 
         /// <summary>
-        /// Adds a button to the Taskbuttondialog
+        /// Adds a button to the TaskDialog
         /// </summary>
         public virtual void AddButton(string text, int id)
         {
@@ -1018,7 +1018,7 @@ namespace AxXtremeSuiteControls
         }
 
         /// <summary>
-        /// Adds a radio button to the Taskbuttondialog
+        /// Adds a radio button to the TaskDialog
         /// </summary>
         public virtual void AddRadioButton(string text, int id)
         {
@@ -1031,7 +1031,7 @@ namespace AxXtremeSuiteControls
         }
 
         /// <summary>
-        /// Resets the Taskbuttondialog controls
+        /// Resets the TaskDialog controls
         /// </summary>
         public virtual void Reset()
         {
@@ -1044,7 +1044,7 @@ namespace AxXtremeSuiteControls
         }
 
         /// <summary>
-        /// Enables or Disables a radio button in the Taskbuttondialog
+        /// Enables or Disables a radio button in the TaskDialog
         /// </summary>
         public virtual void EnableRadioButton(int id, bool enable)
         {
@@ -1058,7 +1058,7 @@ namespace AxXtremeSuiteControls
 
 
         /// <summary>
-        /// Enables or Disables a button in the Taskbuttondialog
+        /// Enables or Disables a button in the TaskDialog
         /// </summary>
         public virtual void EnableButton(int id, bool enable)
         {
