@@ -1000,8 +1000,7 @@ namespace AxXtremeSuiteControls
                 throw new AxHost.InvalidActiveXStateException("ShowDialog",
                    AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retval = ocx.ShowDialog();
-            return retval;
+            return ocx.ShowDialog();
         }
 
         /// <summary>
@@ -1147,14 +1146,8 @@ namespace AxXtremeSuiteControls
                 throw new AxHost.InvalidActiveXStateException("CreateFromXML",
                    AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] paramsArray = new object[3];
-            paramsArray[0] = xMLString;
-            paramsArray[1] = section;
-            paramsArray[2] = System.Reflection.Missing.Value;
-            Type type = typeof(_DTaskDialog);
-            System.Reflection.MethodInfo method = type.GetMethod("CreateFromXML");
-            bool retval = (bool)method.Invoke(ocx, paramsArray);
-            return retval;
+            MethodInfo method = typeof(_DTaskDialog).GetMethod("CreateFromXML");
+            return (bool)method.Invoke(ocx, new object[] { xMLString, section, Missing.Value });
         }
 
         /// <summary>
@@ -1167,8 +1160,7 @@ namespace AxXtremeSuiteControls
                 throw new AxHost.InvalidActiveXStateException("CreateFromXML",
                    AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retval = ocx.CreateFromXML(xMLString, section, parameters);
-            return retval;
+            return ocx.CreateFromXML(xMLString, section, parameters);
         }
 
 

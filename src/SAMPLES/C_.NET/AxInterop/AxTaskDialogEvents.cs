@@ -120,26 +120,22 @@ namespace AxXtremeSuiteControls
 
         public virtual void HyperlinkClicked(string url)
         {
-            _DTaskDialogEvents_HyperlinkClickedEvent hyperlinkClickedEvent = new _DTaskDialogEvents_HyperlinkClickedEvent(url);
-            this.parent.RaiseOnHyperlinkClicked(this.parent, hyperlinkClickedEvent);
+            this.parent.RaiseOnHyperlinkClicked(this.parent, new _DTaskDialogEvents_HyperlinkClickedEvent(url));
         }
 
         public virtual void RadioButtonClicked(int id)
         {
-            _DTaskDialogEvents_RadioButtonClickedEvent radioButtonClickedEvent = new _DTaskDialogEvents_RadioButtonClickedEvent(id);
-            this.parent.RaiseOnRadioButtonClicked(this.parent, radioButtonClickedEvent);
+            this.parent.RaiseOnRadioButtonClicked(this.parent, new _DTaskDialogEvents_RadioButtonClickedEvent(id));
         }
 
         public virtual void VerificationClicked(bool checkState)
         {
-            _DTaskDialogEvents_VerificationClickedEvent verificationClickedEvent = new _DTaskDialogEvents_VerificationClickedEvent(checkState);
-            this.parent.RaiseOnVerificationClicked(this.parent, verificationClickedEvent);
+            this.parent.RaiseOnVerificationClicked(this.parent, new _DTaskDialogEvents_VerificationClickedEvent(checkState));
         }
 
         public virtual void ExpandButtonClicked(bool expanded)
         {
-            _DTaskDialogEvents_ExpandButtonClickedEvent expandButtonClickedEvent = new _DTaskDialogEvents_ExpandButtonClickedEvent(expanded);
-            this.parent.RaiseOnExpandButtonClicked(this.parent, expandButtonClickedEvent);
+            this.parent.RaiseOnExpandButtonClicked(this.parent, new _DTaskDialogEvents_ExpandButtonClickedEvent(expanded));
         }
 
         public virtual void Timer(int milliseconds, ref bool reset)
