@@ -430,14 +430,14 @@ namespace XtremeSuiteControls
         /// An element named after a property sets it; {0}, {1}, ... in the texts are filled from parameters, an array of
         /// values or one value. Returns false, leaving the dialog as it was, when the XML does not parse or has no such section.
         /// </summary>
-        public bool CreateFromXML(string xMLString, string section, [Optional] object parameters)
+        public bool CreateFromXML(string xmlString, string section, [Optional] object parameters)
         {
             object[] values = parameters == null || parameters == Missing.Value ? null : parameters as object[] ?? new[] { parameters };
             List<Action> load = new List<Action>();
             try
             {
                 XmlDocument document = new XmlDocument();
-                document.LoadXml(xMLString);
+                document.LoadXml(xmlString);
                 XmlElement dialog = document.GetElementsByTagName("Dialog").Cast<XmlElement>().FirstOrDefault(e => e.GetAttribute("Name") == section);
                 if (dialog == null)
                 {

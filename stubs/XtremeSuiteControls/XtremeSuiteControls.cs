@@ -56,7 +56,7 @@ namespace XtremeSuiteControls
         void SetProgressBarRange(int min, int max);
         void StartProgressBarMarquee(bool startMarquee, int milliSeconds);
         void AddInputBox();
-        bool CreateFromXML(string xMLString, string section, [Optional] object parameters);
+        bool CreateFromXML(string xmlString, string section, [Optional] object parameters);
         void AboutBox();
     }
 

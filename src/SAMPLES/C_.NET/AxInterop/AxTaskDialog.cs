@@ -1139,7 +1139,7 @@ namespace AxXtremeSuiteControls
         /// <summary>
         /// Loads the TaskDialog from an XML string.
         /// </summary>
-        public virtual bool CreateFromXML(string xMLString, string section)
+        public virtual bool CreateFromXML(string xmlString, string section)
         {
             if (ocx == null)
             {
@@ -1147,20 +1147,20 @@ namespace AxXtremeSuiteControls
                    AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             MethodInfo method = typeof(_DTaskDialog).GetMethod("CreateFromXML");
-            return (bool)method.Invoke(ocx, new object[] { xMLString, section, Missing.Value });
+            return (bool)method.Invoke(ocx, new object[] { xmlString, section, Missing.Value });
         }
 
         /// <summary>
         /// Loads the TaskDialog from an XML string with optional format parameters.
         /// </summary>
-        public virtual bool CreateFromXML(string xMLString, string section, object parameters)
+        public virtual bool CreateFromXML(string xmlString, string section, object parameters)
         {
             if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("CreateFromXML",
                    AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return ocx.CreateFromXML(xMLString, section, parameters);
+            return ocx.CreateFromXML(xmlString, section, parameters);
         }
 
 
